@@ -63,9 +63,7 @@ namespace ServerXP2x
 
             // Clamped to 0–10 whatever the stored value; for example 1.5 at 2x gives 3, and 0
             // cancels the gain.
-            float boosted = __1 * Mathf.Clamp(mult, 0f, 10f);
-
-            __1 = boosted;
+            __1 *= Mathf.Clamp(mult, 0f, 10f);
         }
     }
 }
